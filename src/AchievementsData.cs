@@ -1,7 +1,5 @@
 using System;
-using UnityEngine.Purchasing;
 using System.Collections.Generic;
-using UnityEngine.Purchasing.Security;
 
 [Serializable]
 public class AchievementsData

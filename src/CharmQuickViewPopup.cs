@@ -1,6 +1,5 @@
 using UnityEngine;
 using TMPro;
-using MustHave.Utility;
 using GameDataEditor;
 
 /// <summary>

@@ -31,6 +31,7 @@ public class DailyChallengeNotification : ViewComponent {
 
   public void open() {
     gameObject.SetActive(true);
+    m_timer = 0;
 
     m_gameHud = m_viewController.getView<GameHud>(ViewDefinition.GAME_HUD);
     // Starts the banner one container height below the origin, so it slides in from off screen.
@@ -45,10 +46,6 @@ public class DailyChallengeNotification : ViewComponent {
     });
   }
 
-  /// <summary>
-  /// The timer is not reset in open, so the first close can come less than three seconds after the
-  /// banner appears.
-  /// </summary>
   private void Update() {
     m_timer += Time.deltaTime;
 

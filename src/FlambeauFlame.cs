@@ -22,12 +22,12 @@ public class FlambeauFlame : Projectile
         m_originX = position.x;
         // The damager stays off until the spawn animation ends, so a spawning flame cannot hurt
         // the player.
-        TomUtils.setActive(m_damager, false);
+        TalvenorUtils.setActive(m_damager, false);
         m_animator.Play("spawn", () =>
         {
             m_isSpawning = false;
             m_animator.Play("idle");
-            TomUtils.setActive(m_damager, true);
+            TalvenorUtils.setActive(m_damager, true);
         });
     }
 
@@ -68,7 +68,7 @@ public class FlambeauFlame : Projectile
         // destroy.
         m_speed = 0;
         active = false;
-        TomUtils.setActive(m_damager, false);
+        TalvenorUtils.setActive(m_damager, false);
         m_animator.Play("burnout", destroy);
     }
 

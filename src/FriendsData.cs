@@ -83,9 +83,7 @@ public class FriendsData
             });
         }
 
-        // The lookup key here differs from the id that gets added, so this block adds a new entry
-        // on every call while that key stays absent.
-        state = GetFriend(GameDataEditor.GDEItemKeys.Dialogue_npc_anwar_thank_you);
+        state = GetFriend(GameDataEditor.GDEItemKeys.Treasure_ServantsCurse);
         if (state == null)
         {
             friends.Add(new FriendState

@@ -88,10 +88,10 @@ public class HeartContainerSubView : ViewComponent
 		// The animator state names must match the DamageType enum names.
 		m_effectAnimator.Play(p_type.ToString());
 		m_effectBackground.sprite = m_damageToSpriteMap[p_type];
-		BelvaZa.setActive(m_effectBackground, true);
+		TalvenorUtils.setActive(m_effectBackground, true);
 		DOVirtual.DelayedCall(0.2f, () =>
 		{
-			BelvaZa.setActive(m_effectBackground, false);
+			TalvenorUtils.setActive(m_effectBackground, false);
 		});
 		// Random direction with length up to 4 units, shaking for 1 second.
 		m_hitTween = rect.DOPunchAnchorPos(Random.insideUnitCircle * 4f, 1f);

@@ -35,6 +35,7 @@ public class HeartView : MonoBehaviour
 
     public void setAsEmptyHeart()
     {
+        heartIndex = 0;
         if (m_heartType == HeartType.NORMAL)
         {
             m_image.sprite = normalHearts[0];
@@ -47,8 +48,6 @@ public class HeartView : MonoBehaviour
 
     public void incrementHeart()
     {
-        // heartIndex is never reset, not even by setAsEmptyHeart, so every increment moves one
-        // sprite further along the list; calling it past the last sprite throws.
         heartIndex++;
         if (m_heartType == HeartType.NORMAL)
         {

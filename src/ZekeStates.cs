@@ -23,7 +23,7 @@ public class ZekeSpawnState : ZekeState
     {
         zeke.pauseAnimationWhenNotInGameUpdateState = false;
         zeke.damager.active = false;
-        BelvaZa.setActive(zeke.animator, false);
+        TalvenorUtils.setActive(zeke.animator, false);
 
         // Outside a treasure room Zeke starts punching at once; in a treasure room he stays hidden
         // here until some other code changes his state.
@@ -111,13 +111,13 @@ public class ZekePunchState : ZekeState
         else if(!spawnedItems && zeke.animator.CurrentFrame == 39)
         {
             spawnedItems = true;
-            BelvaZa.setActive(zeke.damager, true);
+            TalvenorUtils.setActive(zeke.damager, true);
             SpreadItems();
         }
         // Disable damager
         else if(zeke.animator.CurrentFrame == 47)
         {
-            BelvaZa.setActive(zeke.damager, false);
+            TalvenorUtils.setActive(zeke.damager, false);
         }
     }
 
@@ -179,7 +179,7 @@ public class ZekePunchState : ZekeState
     private void Punch()
     {
         // Play punch animation
-        BelvaZa.setActive(zeke.animator, true);
+        TalvenorUtils.setActive(zeke.animator, true);
         zeke.animator.Play("punch", OnPunchComplete);
     }
 
@@ -229,7 +229,7 @@ public class ZekeBurrowState : ZekeState
     public void OnBurrowComplete()
     {
         // Hiding the animator marks Zeke as burrowed, which ZekeDespawnState checks.
-        BelvaZa.setActive(zeke.animator, false);
+        TalvenorUtils.setActive(zeke.animator, false);
         zeke.changeState(Zeke.State.PUNCH);
     }
 }
@@ -242,7 +242,7 @@ public class ZekeDespawnState : ZekeState
     {
         zeke.pauseAnimationWhenNotInGameUpdateState = false;
         // If Zeke is burrowed, destroy.
-        if(!BelvaZa.isActive(zeke.animator))
+        if(!TalvenorUtils.isActive(zeke.animator))
         {
             zeke.destroy();
         }

@@ -1,0 +1,12 @@
+namespace GameDataEditor
+{
+    public class GDEAchievementsData
+    {
+        public string Key;
+
+        public GDEAchievementsData(string key)
+        {
+            Key = key;
+        }
+    }
+}

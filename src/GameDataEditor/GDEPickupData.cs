@@ -1,0 +1,12 @@
+namespace GameDataEditor
+{
+    public class GDEPickupData
+    {
+        public string Key;
+
+        public GDEPickupData(string key)
+        {
+            Key = key;
+        }
+    }
+}

@@ -1,0 +1,5 @@
+public enum HeartType
+{
+    NORMAL,
+    ARMOR
+}

@@ -1,0 +1,9 @@
+public enum StateDefinition
+{
+    INTRO_CC,
+    LOAD_GAME_PROGRESS,
+    GAME_START,
+    FLASHLIGHT_SELECT,
+    GAME_CONTINUE,
+    GAME_COMPLETE
+}
