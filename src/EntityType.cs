@@ -1,0 +1,1 @@
+public enum EntityType { PICKUP, BOMB }
