@@ -29,7 +29,6 @@ public class GameplayTests : Scene
         return anim;
     }
 
-    static List<Sprite> Sprites(int p_count) => Enumerable.Range(0, p_count).Select(_ => new Sprite()).ToList();
     static GameObject Child(string p_name, Component p_parent) => Make<Transform>(p_name, p_parent).gameObject;
     static Func<bool> Playing(SpriteAnimation p_anim, string p_name) => () => p_anim.CurrentAnimationName == p_name;
     static void Step() => EngineLoop.Step(DT);

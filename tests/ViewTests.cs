@@ -15,13 +15,6 @@ public class ViewTests : Scene
         m_app = MainScene.Build();
     }
 
-    static List<Sprite> Sprites(int p_count)
-    {
-        List<Sprite> sprites = new List<Sprite>();
-        for (int i = 0; i < p_count; i++) sprites.Add(new Sprite());
-        return sprites;
-    }
-
     [Fact]
     public void JournalOpensAtTheSavedPageAndBlocksInputWhileItLoads()
     {
