@@ -368,16 +368,20 @@ public class IntroCutscene : CnCView
         GameObject ghosts = cutscene.currentDisplay.m_assets[2];
 
         AudioController.Play( "Spawn-Ghost" );
+        bool shakeReleased = false;
         
         ghostEyes.SetActive( true );
         ghostEyes.GetComponent<Image>().color = new Color( 1f, 1f, 1f, 0f );
-        // The laugh, shake loop, scared animation and ghosts all wait until the eyes have faded in
-        // over two seconds, even if the dialogue has moved on.
+        // The laugh, scared animation and ghosts wait until the eyes have faded in over two seconds,
+        // even if the dialogue has moved on; the shake loop starts only if it is still wanted then.
         ghostEyes.GetComponent<Image>().DOFade( 1f, 2f ).OnComplete( () =>
         {
             AudioController.Play( "GhostKing-Laugh-Nonloop" );
 
-            PlaySFX();
+            if( !shakeReleased && isActiveAndEnabled )
+            {
+                PlaySFX();
+            }
 
             molliHead.GetComponent<Animator>().Play( "scared" );
 
@@ -396,8 +400,8 @@ public class IntroCutscene : CnCView
             yield return null;
         }
 
-        // Stops the shake loop before the final fade; if the OnComplete fires after this, PlaySFX
-        // would start it again.
+        // Stops the shake loop before the final fade, and keeps a later OnComplete from starting it.
+        shakeReleased = true;
         ReleaseSFX();
 
         cutscene.SetScene( -1, Cutscene.AnchorMode.MIDDLE_CENTER, Cutscene.Transition.FADE_OUT );

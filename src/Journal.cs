@@ -49,7 +49,7 @@ public class Journal : CnCView
         nextButton.onClick.AddListener( OnNextArrow );
         previousButton.onClick.AddListener( OnPreviousArrow );
 
-        // If the saved page is out of range, OnOpeningPage indexes pages with it and throws.
+        // A saved page that is out of range opens no page.
         OpenPage( m_dataController.playerData.journalData.currentPage );
     }
 
@@ -84,8 +84,7 @@ public class Journal : CnCView
 
     void OnOpeningPage()
     {
-        // Assumes currentPage is valid; called after OpenPage even when it is not.
-        if( pages[currentPage].IsLoading )
+        if( PageIsValid && pages[currentPage].IsLoading )
         {
             DisableInput();
         }

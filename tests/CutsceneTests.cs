@@ -142,6 +142,36 @@ public class CutsceneTests : Scene
     }
 
     [Fact]
+    public void TheGhostEyesFadeStartsNoShakeOnceTheIntroHasLetItGo()
+    {
+        // Tapped through the last dialogue before the eyes have faded in.
+        IntroCutscene view = open<IntroCutscene>(ViewDefinition.INTRO_CUTSCENE, 6, 0, 0, 0, 2, 3);
+        view.cutscene.m_displays[5].m_assets[0].AddComponent<Animator>();
+        Image eyes = view.cutscene.m_displays[5].m_assets[1].GetComponent<Image>();
+        play(view, () => eyes.color.a < 1f, new List<string>());
+        for (int i = 0; i < 16 && !view.cutscene.DialogueComplete(); i++)
+        {
+            Run(0.25f);
+            view.nextButton.onClick.Invoke();
+        }
+        Run(3f);
+        Assert.True(view.finished);
+        Assert.Null(shake(view));
+        Assert.Equal(0.8f, view.cutscene.m_displays[5].m_assets[2].GetComponent<Image>().color.a, 3);
+
+        // Skipped, and closed as it finishes, while the eyes fade in.
+        view = open<IntroCutscene>(ViewDefinition.INTRO_CUTSCENE, 6, 0, 0, 0, 2, 3);
+        view.cutscene.m_displays[5].m_assets[0].AddComponent<Animator>();
+        eyes = view.cutscene.m_displays[5].m_assets[1].GetComponent<Image>();
+        play(view, () => eyes.color.a < 1f, new List<string>());
+        view.m_skipButton.onClick.Invoke();
+        Run(1.125f);
+        view.close();
+        Run(2f);
+        Assert.Null(shake(view));
+    }
+
+    [Fact]
     public void DisplayFindsAnAssetComponentByName()
     {
         makeApp();

@@ -55,6 +55,12 @@ public class ViewTests : Scene
 
         journal.exitButton.onClick.Invoke();
         Assert.False(journal.gameObject.activeSelf);
+
+        // A saved page that is no longer in the journal opens none, and leaves input open.
+        m_app.dataController.playerData.journalData.currentPage = 3;
+        m_app.viewController.open<Journal>(ViewDefinition.JOURNAL);
+        Assert.True(journal.gameObject.activeSelf);
+        Assert.False(journal.inputDisableForeground.blocksRaycasts);
     }
 
     [Fact]
