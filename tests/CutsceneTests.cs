@@ -49,14 +49,19 @@ public class CutsceneTests : Scene
 
     static SoundInstance shake(IntroCutscene p_view) => Field<SoundInstance>(p_view, "molliShake");
 
-    // The six-scene intro played until the shake loop is grabbed.
-    static IntroCutscene playToShake(List<string> p_read)
+    // The six-scene intro played until p_until holds.
+    static IntroCutscene playIntro(Func<IntroCutscene, bool> p_until, List<string> p_read)
     {
         IntroCutscene view = open<IntroCutscene>(ViewDefinition.INTRO_CUTSCENE, 6, 0, 0, 0, 2, 3);
         view.cutscene.m_displays[5].m_assets[0].AddComponent<Animator>();
-        play(view, () => shake(view) != null, p_read);
+        play(view, () => p_until(view), p_read);
         return view;
     }
+
+    static IntroCutscene playToShake(List<string> p_read) => playIntro(view => shake(view) != null, p_read);
+
+    // Played until the ghost eyes start fading in, after the second last dialogue.
+    static IntroCutscene playToGhostEyes() => playIntro(view => view.cutscene.m_displays[5].m_assets[1].GetComponent<Image>().color.a < 1f, new List<string>());
 
     // Taps Next a second after the arrow shows on typed text, noting the text read.
     static void play(IntroCutscene p_view, Func<bool> p_until, List<string> p_read)
@@ -145,10 +150,7 @@ public class CutsceneTests : Scene
     public void TheGhostEyesFadeStartsNoShakeOnceTheIntroHasLetItGo()
     {
         // Tapped through the last dialogue before the eyes have faded in.
-        IntroCutscene view = open<IntroCutscene>(ViewDefinition.INTRO_CUTSCENE, 6, 0, 0, 0, 2, 3);
-        view.cutscene.m_displays[5].m_assets[0].AddComponent<Animator>();
-        Image eyes = view.cutscene.m_displays[5].m_assets[1].GetComponent<Image>();
-        play(view, () => eyes.color.a < 1f, new List<string>());
+        IntroCutscene view = playToGhostEyes();
         for (int i = 0; i < 16 && !view.cutscene.DialogueComplete(); i++)
         {
             Run(0.25f);
@@ -160,10 +162,7 @@ public class CutsceneTests : Scene
         Assert.Equal(0.8f, view.cutscene.m_displays[5].m_assets[2].GetComponent<Image>().color.a, 3);
 
         // Skipped, and closed as it finishes, while the eyes fade in.
-        view = open<IntroCutscene>(ViewDefinition.INTRO_CUTSCENE, 6, 0, 0, 0, 2, 3);
-        view.cutscene.m_displays[5].m_assets[0].AddComponent<Animator>();
-        eyes = view.cutscene.m_displays[5].m_assets[1].GetComponent<Image>();
-        play(view, () => eyes.color.a < 1f, new List<string>());
+        view = playToGhostEyes();
         view.m_skipButton.onClick.Invoke();
         Run(1.125f);
         view.close();
