@@ -11,7 +11,7 @@ public class CutsceneDisplay : ViewComponent {
 
   public override void initialize() {
     base.initialize();
-    assetMap = new Dictionary<String, UnityEngine.GameObject>();
+    assetMap = new Dictionary<String, GameObject>();
     for (var i = 0; i < m_assets.Count; i++) {
       // Dictionary.Add throws on a repeated name, so every asset in m_assets needs a unique name.
       assetMap.Add(m_assets[i].name, m_assets[i]);
@@ -23,7 +23,7 @@ public class CutsceneDisplay : ViewComponent {
   public virtual void close() {
   }
 
-  public T getAsset<T>(String p_name) where T : UnityEngine.Component {
+  public T getAsset<T>(String p_name) where T : Component {
     if (assetMap.ContainsKey(p_name)) {
       return assetMap[p_name].GetComponent<T>();
     }
