@@ -12,9 +12,7 @@ public class CpRewardPopup : ViewComponent {
     public void setCpIncrease(int p_increase){
         m_cpTitleLabel.text = string.Format("+{0} CHARM POINTS", p_increase);
 
-        PlayerData data = m_dataController.playerData;
-
-        data.charmData.cp += p_increase;
+        m_dataController.playerData.charmData.cp += p_increase;
 
         m_dataController.Save();
         
