@@ -21,15 +21,15 @@ public class LoadGameProgress : CnCState {
     }
 
     private void OnLoadProgress() {
-        GameState s = m_dataController.GetGameProgress();
+        GameState savedState = m_dataController.GetGameProgress();
 
         // With no saved progress, resuming behaves exactly like starting over.
-        if(s == null) {
+        if(savedState == null) {
             OnResetProgress();
             return;
         }
 
-        m_gameController.gameState = s;
+        m_gameController.gameState = savedState;
 
         // Death is checked before completion, so a save marked both dead and complete goes to
         // GAME_CONTINUE.
