@@ -7,11 +7,12 @@ using UnityEngine.UI;
 
 public static class MainScene
 {
-    public static T Make<T>(string p_name, Component p_parent) where T : Component, new()
+    /// <summary>A new object holding a T, below p_parent when one is given; a T that is its transform is not added twice.</summary>
+    public static T Make<T>(string p_name, Component p_parent = null) where T : Component, new()
     {
         GameObject go = new GameObject(p_name);
         go.transform.SetParent(p_parent?.transform);
-        return go.AddComponent<T>();
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
     }
 
     /// <summary>The main scene's objects, wired as the scene holds them; the first frame starts the game.</summary>
